@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour yet.
+/// </summary>
+public class AdsDisable : MonoBehaviour {
+		
+	// Use this for initialization
+	void Start () {
+	}
+}
