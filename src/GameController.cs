@@ -15,6 +15,8 @@ public class GameController : MonoBehaviour {
 	void Awake () {
 		obj = this;
 		
+		timeStep = Time.fixedDeltaTime;
+		
 		veryFirstLaunch = PlayerPrefs.GetInt("veryfirstlaunch");
 	
 		// GetInt returns 0 for a missing key, so these defaults are written only on the very first

@@ -69,6 +69,8 @@ public class GameTime : MonoBehaviour {
 	{
 		_tod = TimeOfDay.Idle;
 		
+		_timeOfDay = timeOfDay;
+		
 		// For example, dayCycleInMinutes 1 gives a 60 second cycle.
 		_dayCycleInSeconds = dayCycleInMinutes * Minute;
 		
@@ -120,6 +122,14 @@ public class GameTime : MonoBehaviour {
 		_timeOfDay -= _dayCycleInSeconds;
 			
 			
+		}
+		
+		// Morning Time is broadcast once as the clock enters the span from morningLight to
+		// nightLight (true) and once as it leaves it (false).
+		if(_isMorning != (_timeOfDay > morningLight && _timeOfDay < nightLight))
+		{
+			_isMorning = !_isMorning;
+			Messenger<bool>.Broadcast("Morning Time", _isMorning);
 		}
 		
 		// Any time before sunSet counts as SunRise, and only exactly sunSet is Idle.

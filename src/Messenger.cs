@@ -78,3 +78,99 @@ static public class Messenger<T, U, V> {
 		}
 	}
 }
+
+static public class Messenger<T> {
+	static private Dictionary<string, Delegate> eventTable = MessengerInternal.eventTable;
+
+	static public void AddListener(string eventType, Callback<T> handler) {
+		MessengerInternal.OnListenerAdding(eventType, handler);
+		eventTable[eventType] = (Callback<T>)eventTable[eventType] + handler;
+	}
+
+	static public void RemoveListener(string eventType, Callback<T> handler) {
+		MessengerInternal.OnListenerRemoving(eventType, handler);
+		eventTable[eventType] = (Callback<T>)eventTable[eventType] - handler;
+		MessengerInternal.OnListenerRemoved(eventType);
+	}
+
+	static public void Broadcast(string eventType, T arg1) {
+		Broadcast(eventType, arg1, MessengerInternal.DEFAULT_MODE);
+	}
+
+	static public void Broadcast(string eventType, T arg1, MessengerMode mode) {
+		MessengerInternal.OnBroadcasting(eventType, mode);
+		Delegate tempDelegate;
+		if (eventTable.TryGetValue(eventType, out tempDelegate)) {
+			var callback = tempDelegate as Callback<T>;
+			if (callback != null) {
+				callback(arg1);
+			}
+			else {
+				throw MessengerInternal.CreateBroadcastSignatureException(eventType);
+			}
+		}
+	}
+}
+
+public delegate void Callback<T>(T arg1);
+public delegate void Callback<T, U>(T arg1, U arg2);
+public delegate void Callback<T, U, V>(T arg1, U arg2, V arg3);
+
+public enum MessengerMode {
+	DONT_REQUIRE_LISTENER,
+	REQUIRE_LISTENER,
+}
+
+/// <summary>
+/// The one table of all channels, by event name, and the checks that keep one delegate type a name.
+/// </summary>
+static internal class MessengerInternal {
+	static public readonly Dictionary<string, Delegate> eventTable = new Dictionary<string, Delegate>();
+	static public readonly MessengerMode DEFAULT_MODE = MessengerMode.DONT_REQUIRE_LISTENER;
+
+	static public void OnListenerAdding(string eventType, Delegate listenerBeingAdded) {
+		Delegate current;
+		if (!eventTable.TryGetValue(eventType, out current)) {
+			eventTable.Add(eventType, null);
+		}
+		else if (current != null && current.GetType() != listenerBeingAdded.GetType()) {
+			throw new ListenerException(string.Format("Adding a {0} listener to \"{1}\", which holds {2} listeners.", listenerBeingAdded.GetType().Name, eventType, current.GetType().Name));
+		}
+	}
+
+	static public void OnListenerRemoving(string eventType, Delegate listenerBeingRemoved) {
+		Delegate current;
+		if (!eventTable.TryGetValue(eventType, out current)) {
+			throw new ListenerException(string.Format("Removing a listener from \"{0}\", which has none.", eventType));
+		}
+		if (current.GetType() != listenerBeingRemoved.GetType()) {
+			throw new ListenerException(string.Format("Removing a {0} listener from \"{1}\", which holds {2} listeners.", listenerBeingRemoved.GetType().Name, eventType, current.GetType().Name));
+		}
+	}
+
+	static public void OnListenerRemoved(string eventType) {
+		if (eventTable[eventType] == null) {
+			eventTable.Remove(eventType);
+		}
+	}
+
+	static public void OnBroadcasting(string eventType, MessengerMode mode) {
+		if (mode == MessengerMode.REQUIRE_LISTENER && !eventTable.ContainsKey(eventType)) {
+			throw new BroadcastException(string.Format("Broadcasting \"{0}\", which nobody listens to.", eventType));
+		}
+	}
+
+	static public BroadcastException CreateBroadcastSignatureException(string eventType) {
+		return new BroadcastException(string.Format("Broadcasting \"{0}\" with another signature than its listeners'.", eventType));
+	}
+}
+
+public class BroadcastException : Exception {
+	public BroadcastException(string msg) : base(msg) {
+	}
+}
+
+public class ListenerException : Exception {
+	public ListenerException(string msg) : base(msg) {
+	}
+}
