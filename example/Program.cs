@@ -17,6 +17,6 @@ class Program
 			if (frame % 50 == 0)
 				Console.WriteLine("{0,2}s  distance {1,5}  lives {2}  clock {3}", frame / 50, scene.distanceLabel.text, scene.lifeLabel.text, scene.gameTime.oclockstring);
 		}
-		Console.WriteLine("game over shown: " + scene.gameOverPanel.activeSelf + ", points " + scene.finalPoints.text);
+		Console.WriteLine("lives {0}, game over shown: {1}, points {2}", scene.lifeLabel.text, scene.gameOverPanel.activeSelf, scene.finalPoints.text);
 	}
 }

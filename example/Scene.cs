@@ -98,8 +98,8 @@ public class Scene
 		traffic = Add<CreateTraffic>("Traffic", startGame);
 		traffic.CarsParent = currentProps;
 		traffic.distance = 200;
-		traffic.minSpeed = 50;
-		traffic.maxSpeed = 70;
+		traffic.minSpeed = 30;
+		traffic.maxSpeed = 50;
 		GameObject trafficCar = TrafficCar();
 		float[] laneX = { -6, -2, 2, 6 };
 		traffic.lanes = new CreateTraffic.Lanes[4];

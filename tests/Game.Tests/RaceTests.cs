@@ -84,6 +84,7 @@ public class RaceTests : Launch
 			}
 		}
 		Assert.True(signalled);
+		Assert.NotEqual("", Text(scene.selectedGameCar.scoresLeftNGUIlable));
 		Assert.Contains(cars, c => c.transform.position.x == (c.canTurnLeft ? c.turnLeftX : c.turnRightX) && !c.GetComponent<ElementsCar>().turnSignalLeft.activeSelf && !c.GetComponent<ElementsCar>().turnSignalRight.activeSelf);
 	}
 
