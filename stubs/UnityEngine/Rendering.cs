@@ -70,11 +70,9 @@ namespace UnityEngine
 	{
 		public float volume = 1;
 		public AudioClip clip;
-		public bool isPlaying;
 
 		public void Play()
 		{
-			isPlaying = true;
 		}
 	}
 
