@@ -24,6 +24,7 @@ public class Scene
 	public UILabel distanceLabel;
 	public CreateTraffic traffic;
 	public GameTime gameTime;
+	public Light streetLamp;
 	public PlayerCrash playerCrash;
 	public UILabel lifeLabel;
 	public GameObject gameOverPanel;
@@ -43,7 +44,6 @@ public class Scene
 		currentProps.AddComponent<CurrentProps>();
 		for (int i = 0; i < cars.Length; i++)
 			cars[i] = Car(i, currentProps, backCamera);
-		cars[1].SetActive(false);
 
 		colorSelect = Add<colorselect>("ColorPanel", garage);
 		colorSelect.gameObject.SetActive(false);
@@ -115,7 +115,8 @@ public class Scene
 		gameTime.skyboxBlendModifier = 4;
 		gameTime.sunLightMax = 1;
 		gameTime.sunLight = Add<Light>("Sun", startGame).gameObject;
-		gameTime.sunLight.AddComponent<TimedLighting>();
+		streetLamp = Add<Light>("StreetLamp", startGame);
+		streetLamp.gameObject.AddComponent<TimedLighting>();
 
 		GameObject hud = Make("Hud", startGame);
 		lifeLabel = Add<UILabel>("Lives", hud);
@@ -160,7 +161,8 @@ public class Scene
 
 	/// <summary>
 	/// A player car in the right-hand lane: engine, controls, lamps, overtake rays, a box tagged as
-	/// the road triggers expect, and its driver camera.
+	/// the road triggers expect, and its driver camera; both off until the race switches on the
+	/// selected car.
 	/// </summary>
 	GameObject Car(int index, GameObject currentProps, CarCameraScript backCamera)
 	{
@@ -169,6 +171,7 @@ public class Scene
 		car.transform.position = new Vector3(2, 0, 0);
 		DriverCamera driverCamera = Add<DriverCamera>("DriverCamera", car);
 		driverCameras[index] = driverCamera;
+		driverCamera.gameObject.SetActive(false);
 		driverCamera.camera = driverCamera.gameObject.AddComponent<Camera>();
 		driverCamera.carCameraScript = backCamera;
 		driverCamera.drivetrain = car.AddComponent<Drivetrain>();
@@ -184,6 +187,7 @@ public class Scene
 		playerLight.speedometerMaterial = new Material();
 		playerLight.brakelightsScript = car.GetComponent<BrakeLights>();
 		playerLight.frontLenses = new[] { Add<LensFlare>("Flare", car) };
+		car.SetActive(false);
 		return car;
 	}
 

@@ -29,5 +29,12 @@ public class GameController : MonoBehaviour {
 
 			PlayerPrefs.SetInt("veryfirstlaunch", 1);
 		}
+
+		// A restart comes from the game-over panel or the pause menu, which stopped time and sound.
+		if (restartStatus == 1)
+		{
+			Time.timeScale = 1f;
+			AudioListener.volume = PlayerPrefs.GetFloat("volumelevel");
+		}
 	}
 }

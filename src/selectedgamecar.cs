@@ -58,6 +58,8 @@ public class selectedgamecar : MonoBehaviour
 		}
 		
 		selectedCarCamera = carSelector.GetComponent<carselector>().menuCars[PlayerPrefs.GetInt("selectedcar")].gameCarCamera;
+		selectedCar.SetActive(true);
+		selectedCarCamera.SetActive(true);
 		
 		drivetrainScript = selectedCar.GetComponent<Drivetrain>();
 		maxPower = selectedCar.GetComponent<Drivetrain>().maxPower;

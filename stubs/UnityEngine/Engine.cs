@@ -78,6 +78,8 @@ namespace UnityEngine
 			Input.keys.Clear();
 			Input.touches.Clear();
 			Input.acceleration = Vector3.zero;
+			Screen.width = 1280;
+			Screen.height = 720;
 			AudioListener.volume = 1;
 			Application.openedURL = null;
 			Application.quitCalled = false;

@@ -7,7 +7,16 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public Rect rect = new Rect(0, 0, 1, 1);
-		public float aspect = 16f / 9;
+		float? setAspect;
+
+		/// <summary>
+		/// The ratio of the part of the screen the camera draws, unless a script sets it.
+		/// </summary>
+		public float aspect
+		{
+			get { return setAspect ?? Screen.width * rect.width / (Screen.height * rect.height); }
+			set { setAspect = value; }
+		}
 		public float fieldOfView = 60;
 	}
 

@@ -42,7 +42,7 @@ public class GarageTests : Launch
 	}
 
 	[Fact]
-	public void BuyingPaysOwnsSelectsAndSavesToTheCloud()
+	public void BuyingPaysOwnsSelectsSavesToTheCloudAndRacesTheCar()
 	{
 		Scene scene = new Scene();
 		Input.keys.Add("p");
@@ -61,6 +61,13 @@ public class GarageTests : Launch
 		Assert.Equal(5000, save.highwayracer_record);
 		Assert.Equal(new[] { 0, 1 }, save.cars);
 		Assert.Equal(1, save.selectedcar);
+
+		scene.traffic.lanes = new CreateTraffic.Lanes[0];
+		scene.startButton.SendMessage("RecordingDisable");
+		Run(2);
+		Assert.True(scene.cars[1].transform.position.z > 5 && scene.driverCameras[1].gameObject.activeSelf);
+		Assert.True(float.Parse(scene.distanceLabel.text) > 5);
+		Assert.False(scene.cars[0].activeSelf);
 	}
 
 	[Fact]
@@ -98,13 +105,15 @@ public class GarageTests : Launch
 		fromcolor fromColor = Add<fromcolor>();
 		fromColor.garageCamera = garage;
 
-		float[] aspects = { 16f / 9, 1.5f, 4f / 3, 1.25f };
+		int[] widths = { 1280, 960, 1024, 1280 };
+		int[] heights = { 720, 640, 768, 1024 };
 		float[] xs = { 0.05f, 0.025f, -0.01f, 0.5f };
 		for (int i = 0; i < 4; i++)
 		{
 			Rect before = new Rect(0.5f, 0.5f, 1, 1);
 			bool set = i < 3;
-			ui.aspect = garage.aspect = aspects[i];
+			Screen.width = widths[i];
+			Screen.height = heights[i];
 			garage.rect = before;
 			position.needupdate = true;
 			Engine.Frame(0.02f);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using AppodealAds.Unity.Api;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
@@ -55,9 +56,12 @@ public class MenuTests : Launch
 	}
 
 	[Fact]
-	public void RestartShowsALoadedInterstitialAndLoadsSceneZeroQuitQuitsRateOpensTheStore()
+	public void RestartAfterGameOverShowsALoadedInterstitialAndTheReloadedSceneRacesQuitQuitsRateOpensTheStore()
 	{
-		new Scene();
+		Scene scene = Race(false);
+		PlayerPrefs.SetFloat("volumelevel", 0.6f);
+		scene.lifeLabel.text = "0";
+		Engine.Frame(0.02f);
 		Appodeal.Load(Appodeal.INTERSTITIAL);
 		Everyplay.StartRecording();
 		Restart restart = Add<Restart>();
@@ -71,6 +75,14 @@ public class MenuTests : Launch
 		Assert.Equal(0, SceneManager.loadedScene);
 		restart.RestartGame();
 		Assert.Single(Appodeal.shown);
+
+		// Scene 0 loads as the engine loads it: the old objects go, time and sound stay as they are.
+		foreach (GameObject go in Engine.objects.Where(o => o.transform.parent == null).ToArray())
+			UnityEngine.Object.Destroy(go);
+		scene = Race(false);
+		Run(1);
+		Assert.True(float.Parse(scene.distanceLabel.text) > 1);
+		Assert.Equal(0.6f, AudioListener.volume);
 
 		Add<Quit>().QuitGame();
 		Assert.True(Application.quitCalled);

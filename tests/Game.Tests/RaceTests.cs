@@ -125,17 +125,18 @@ public class RaceTests : Launch
 	}
 
 	[Fact]
-	public void DayAndNightClockBlendHeadlightsAndMorningTime()
+	public void DayAndNightClockBlendHeadlightsAndStreetLamp()
 	{
 		GameTime.timeOfDay = 600;
 		Scene scene = Race(false);
 		int broadcasts = 0;
 		Messenger<bool>.AddListener("Morning Time", b => broadcasts++);
-		Light sun = scene.gameTime.sunLight.GetComponent<Light>();
+		Light lamp = scene.streetLamp;
 		PlayerLight lights = scene.cars[0].GetComponent<PlayerLight>();
 		Assert.Equal("12:00", scene.gameTime.oclockstring);
 		Assert.Equal(1, RenderSettings.skybox.GetFloat("_Blend"));
-		Assert.False(sun.enabled);
+		Assert.False(lamp.enabled);
+		Assert.True(scene.gameTime.sunLight.GetComponent<Light>().enabled);
 		Assert.Equal(0, lights.highlight.GetComponent<Light>().intensity);
 
 		Run(1);
@@ -145,7 +146,7 @@ public class RaceTests : Launch
 		Assert.Equal(1, broadcasts);
 		Assert.Equal("21:01", scene.gameTime.oclockstring);
 		Assert.Equal(0.5f, RenderSettings.skybox.GetFloat("_Blend"), 1);
-		Assert.True(sun.enabled);
+		Assert.True(lamp.enabled);
 		Assert.Equal(1.5f, lights.highlight.GetComponent<Light>().intensity);
 		Assert.True(scene.cars[0].GetComponent<BrakeLights>().nightlight);
 	}
