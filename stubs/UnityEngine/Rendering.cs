@@ -10,11 +10,11 @@ namespace UnityEngine
 		float? setAspect;
 
 		/// <summary>
-		/// The ratio of the part of the screen the camera draws, unless a script sets it.
+		/// The screen's width over its height, whatever part of it the camera draws, unless a script sets it.
 		/// </summary>
 		public float aspect
 		{
-			get { return setAspect ?? Screen.width * rect.width / (Screen.height * rect.height); }
+			get { return setAspect ?? (float)Screen.width / Screen.height; }
 			set { setAspect = value; }
 		}
 		public float fieldOfView = 60;

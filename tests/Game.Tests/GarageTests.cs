@@ -118,12 +118,10 @@ public class GarageTests : Launch
 			position.needupdate = true;
 			Engine.Frame(0.02f);
 			Assert.Equal(set ? new Rect(xs[i], 0.3f, 1, 0.6f) : before, garage.rect);
-			garage.rect = before;
 			toColor.gameObject.SendMessage("OnClick");
 			Assert.Equal(set ? new Rect(xs[i], 0.3f, 1, 0.6f) : before, garage.rect);
-			garage.rect = before;
 			fromColor.gameObject.SendMessage("OnClick");
-			Assert.Equal(set ? new Rect(xs[i], 0.315f, 1, 1) : before, garage.rect);
+			Assert.Equal(set ? new Rect(xs[i], 0.315f, 1, 0.6f) : before, garage.rect);
 		}
 	}
 
