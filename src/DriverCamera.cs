@@ -65,6 +65,11 @@ public class DriverCamera : MonoBehaviour {
 		// Получаем DPI экрана смартфона для вычисления реальной скорости перетягивания
         dpi = Screen.dpi;
 		
+		// Screen.dpi is 0 where the device does not report it. dpi cancels out of each drag
+		// fraction in Update, so any other value turns the camera the same.
+		if(dpi == 0)
+			dpi = 1;
+		
 		// Получаем ширину и высоту экрана смартфона
 		screenSizeMax = Screen.width;
 		
@@ -73,8 +78,9 @@ public class DriverCamera : MonoBehaviour {
 		
 		// Сохраняем начальную ротацию камеры
 		initialRotation = transform.localEulerAngles;
-        v = transform.localEulerAngles.x;
-        h = transform.localEulerAngles.y;
+        // Touch offsets start at zero: Update adds them to initialRotation.
+        v = 0.0f;
+        h = 0.0f;
 		
 		
 	}
@@ -92,23 +98,23 @@ public class DriverCamera : MonoBehaviour {
 		
 		var angle=0.0f;
 		
-		// Angle in radians from gravity. Held upright with x = 0 and y = -1, it gives 0.
-		angle = Mathf.Atan2(accelerometerX, -accelerometerY);
+		// Angle in degrees from gravity (57.29578 is degrees per radian). Held upright with x = 0
+		// and y = -1, it gives 0.
+		angle = 57.29578f * Mathf.Atan2(accelerometerX, -accelerometerY);
 		
 		if(forZ)
 		{
 			if(this.limitAngleZ!=0.0f)
 			{
-				// 57.29578 is degrees per radian. The conversion and clamp apply only when a limit
-				// is set.
-				angle = Mathf.Clamp(57.29578f * angle,-this.limitAngleZ,this.limitAngleZ);
+				// The clamp applies only when a limit is set.
+				angle = Mathf.Clamp(angle,-this.limitAngleZ,this.limitAngleZ);
 			}
 		}
 		else
 		{
 			if(this.limitAngleY!=0.0f)
 			{
-				angle = Mathf.Clamp(57.29578f * angle,-this.limitAngleY,this.limitAngleY);
+				angle = Mathf.Clamp(angle,-this.limitAngleY,this.limitAngleY);
 			}
 		}
 		
@@ -254,11 +260,12 @@ public class DriverCamera : MonoBehaviour {
 	
 	public void OnGUI()
 	{
-		// Fades from color to clear over time seconds. currentTime advances on every OnGUI call,
-		// and Unity can make several such calls per frame.
+		// Fades from color to clear over time seconds. currentTime advances once a frame, on the
+		// repaint call, though Unity can make several OnGUI calls per frame.
 		if(currentTime<time)
 		{
-			currentTime += Time.deltaTime;
+			if(Event.current.type == EventType.Repaint)
+				currentTime += Time.deltaTime;
 			
 			var oldColor = GUI.color;
 			

@@ -101,7 +101,7 @@ public class GameTime : MonoBehaviour {
 		
 		sunLight.GetComponent<Light>().intensity = sunLightMin + (sunLightMax - sunLightMin)*test;
 		
-		RenderSettings.ambientLight = new Color(ambLightMin.r + ambLightMax.r * test, ambLightMin.g + ambLightMax.g * test, ambLightMin.b + ambLightMax.b * test);
+		RenderSettings.ambientLight = new Color(ambLightMin.r + (ambLightMax.r - ambLightMin.r) * test, ambLightMin.g + (ambLightMax.g - ambLightMin.g) * test, ambLightMin.b + (ambLightMax.b - ambLightMin.b) * test);
 		
 
 		

@@ -94,9 +94,9 @@ public class RewardedAvailable : MonoBehaviour, IRewardedVideoAdListener
 		}
 		
 		
-		// Sets the countdown to a large negative value so the button is shown once, not again
-		// every frame.
-		if(countdown <= 0 &&  countdown > -10000 )
+		// Once a video is loaded, sets the countdown to a large negative value so the button is
+		// shown once, not again every frame.
+		if(countdown <= 0 &&  countdown > -10000 && Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))
 		{
 			button.SetActive(true);
 			time.SetActive(false);

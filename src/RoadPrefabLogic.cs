@@ -13,7 +13,7 @@ public class RoadPrefabLogic : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		enabled = true;
+		enable = true;
 	}
 	
 	// Update is called once per frame

@@ -104,12 +104,12 @@ public class selectedgamecar : MonoBehaviour
 		
 		if (leftScore)
 		{
-			scoresLeftNGUIlable.GetComponent<UILabel>().color = Color.Lerp(scoresLeftNGUIlable.GetComponent<UILabel>().color, new Color(0xff, 0xff, 0xff, 0x00), Time.unscaledDeltaTime * 5);
+			scoresLeftNGUIlable.GetComponent<UILabel>().color = Color.Lerp(scoresLeftNGUIlable.GetComponent<UILabel>().color, new Color(1, 1, 1, 0), Time.unscaledDeltaTime * 5);
 			if (scoresLeftNGUIlable.GetComponent<UILabel>().color.a == 0) leftScore = false;
 		}
 		if (rightScore)
 		{
-			scoresRightNGUIlable.GetComponent<UILabel>().color = Color.Lerp(scoresRightNGUIlable.GetComponent<UILabel>().color, new Color(0xff, 0xff, 0xff, 0x00), Time.unscaledDeltaTime * 5);
+			scoresRightNGUIlable.GetComponent<UILabel>().color = Color.Lerp(scoresRightNGUIlable.GetComponent<UILabel>().color, new Color(1, 1, 1, 0), Time.unscaledDeltaTime * 5);
 			if (scoresRightNGUIlable.GetComponent<UILabel>().color.a == 0) rightScore = false;
 		}
 		
@@ -125,7 +125,7 @@ public class selectedgamecar : MonoBehaviour
 	{
 		scoresLeftNGUIlable.GetComponent<UILabel>().text = Mathf.Round(score).ToString();
 		distance += score;
-		scoresLeftNGUIlable.GetComponent<UILabel>().color = new Color(0xff, 0xff, 0xff, 0xff);
+		scoresLeftNGUIlable.GetComponent<UILabel>().color = new Color(1, 1, 1, 1);
 		leftScore = true;
 		leftAudio.clip = overtakes[Random.Range(0,overtakes.Length)];
 		leftAudio.Play();
@@ -135,7 +135,7 @@ public class selectedgamecar : MonoBehaviour
 	{	
 		scoresRightNGUIlable.GetComponent<UILabel>().text = Mathf.Round(score).ToString();
 		distance += score;
-		scoresRightNGUIlable.GetComponent<UILabel>().color = new Color(0xff, 0xff, 0xff, 0xff);
+		scoresRightNGUIlable.GetComponent<UILabel>().color = new Color(1, 1, 1, 1);
 		rightScore = true;
 		rightAudio.clip = overtakes[Random.Range(0,overtakes.Length)];
 		rightAudio.Play();

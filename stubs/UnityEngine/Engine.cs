@@ -77,7 +77,7 @@ namespace UnityEngine
 			Time.fixedDeltaTime = 0.02f;
 			Input.keys.Clear();
 			Input.touches.Clear();
-			Input.acceleration = Vector3.zero;
+			Input.acceleration = new Vector3(0, -1, 0);
 			Screen.width = 1280;
 			Screen.height = 720;
 			AudioListener.volume = 1;
@@ -261,13 +261,14 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// The player's side: keys pressed this frame, touches held, the device's tilt.
+	/// The player's side: keys pressed this frame, touches held, the device's tilt (gravity, held
+	/// upright until a script or test tilts it).
 	/// </summary>
 	public static class Input
 	{
 		public static List<string> keys = new List<string>();
 		public static List<Touch> touches = new List<Touch>();
-		public static Vector3 acceleration;
+		public static Vector3 acceleration = new Vector3(0, -1, 0);
 
 		public static int touchCount
 		{

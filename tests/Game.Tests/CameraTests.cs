@@ -12,9 +12,14 @@ public class CameraTests : Launch
 		DriverCamera driverCamera = scene.driverCameras[0];
 		driverCamera.limitAngleZ = 45;
 		RotateCamera button = Add<RotateCamera>();
+		DriverCamera placed = scene.driverCameras[1];
+		placed.transform.localEulerAngles = new Vector3(5, 10, 0);
+		scene.cars[1].SetActive(true);
+		placed.gameObject.SetActive(true);
 		Engine.Frame(0.02f);
+		Assert.Equal(5, placed.transform.localEulerAngles.x, 3);
+		Assert.Equal(10 + placed.carCameraScript.defaultAngle, placed.transform.localEulerAngles.y, 3);
 		button.OnPointerDown(new PointerEventData { pointerId = 0 });
-		Input.acceleration = new Vector3(0, -1, 0);
 		Input.touches.Add(new Touch { deltaPosition = new Vector2(-100000, 0) });
 		scene.cars[0].GetComponent<Drivetrain>().currentspeed = 30;
 		scene.cars[0].GetComponent<Drivetrain>().maxTorque = 0;
