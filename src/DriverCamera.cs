@@ -98,9 +98,8 @@ public class DriverCamera : MonoBehaviour {
 		
 		var angle=0.0f;
 		
-		// Angle in degrees from gravity (57.29578 is degrees per radian). Held upright with x = 0
-		// and y = -1, it gives 0.
-		angle = 57.29578f * Mathf.Atan2(accelerometerX, -accelerometerY);
+		// Angle in degrees from gravity. Held upright with x = 0 and y = -1, it gives 0.
+		angle = Mathf.Rad2Deg * Mathf.Atan2(accelerometerX, -accelerometerY);
 		
 		if(forZ)
 		{
@@ -165,19 +164,19 @@ public class DriverCamera : MonoBehaviour {
 			float touchY = activeTouch.deltaPosition.y;
 			
 			// Переводим нормализованный ед. в дюймы. Получаем реальный размер перетягивания в дюймах на смартфоне
-			float kaifX = 0.0f; // Высчитываем процент перетягивания в дюймах, функцией InverseLerp. Данный процент будет тем, насколько мы поворачиваем камеру
+			float dragFractionX = 0.0f; // Высчитываем процент перетягивания в дюймах, функцией InverseLerp. Данный процент будет тем, насколько мы поворачиваем камеру
 			float valueX = 0.0f; // Результат перетягивания по Х в единицах Unity 3D на данный момент
 			
 			if(touchX!=0.0f)
 			{
-				float valueOneX = Mathf.Abs(touchX)/dpi; // Переводим нормализованный ед. в дюймы
+				float dragInchesX = Mathf.Abs(touchX)/dpi; // Переводим нормализованный ед. в дюймы
 				
 				// deltaPosition is in pixels, so dividing by dpi gives inches. A 163 px drag at
 				// 326 dpi is 0.5 in, which is about 0.14 of a 1136 px width, so about 0.43 degrees
 				// at horizontalSpeed 3. InverseLerp caps the fraction at 1.
-				kaifX = Mathf.InverseLerp(0,screenSizeMax/dpi,valueOneX); // Высчитываем процент перетягивания в дюймах, функцией InverseLerp. Данный процент будет тем, насколько мы поворачиваем камеру
+				dragFractionX = Mathf.InverseLerp(0,screenSizeMax/dpi,dragInchesX); // Высчитываем процент перетягивания в дюймах, функцией InverseLerp. Данный процент будет тем, насколько мы поворачиваем камеру
 				
-				valueX = Mathf.Lerp(0,horizontalSpeed,kaifX); // Результат перетягивания по Х в единицах Unity 3D на данный момент
+				valueX = Mathf.Lerp(0,horizontalSpeed,dragFractionX); // Результат перетягивания по Х в единицах Unity 3D на данный момент
 				
 				if(touchX<0)
 				{
@@ -185,17 +184,17 @@ public class DriverCamera : MonoBehaviour {
 				}
 			}
 			
-			float kaifY = 0.0f; // Высчитываем процент перетягивания в дюймах, функцией InverseLerp. Данный процент будет тем, насколько мы поворачиваем камеру
+			float dragFractionY = 0.0f; // Высчитываем процент перетягивания в дюймах, функцией InverseLerp. Данный процент будет тем, насколько мы поворачиваем камеру
 			
 			float valueY = 0.0f; // Результат перетягивания по Y в единицах Unity 3D на данный момент
 			
 			if(touchY!=0.0f)
 			{
-				float valueOneY = Mathf.Abs(touchY)/dpi; // Переводим нормализованный ед. в дюймы
+				float dragInchesY = Mathf.Abs(touchY)/dpi; // Переводим нормализованный ед. в дюймы
 				
-				kaifY = Mathf.InverseLerp(0,screenSizeMin/dpi,valueOneY); // Высчитываем процент перетягивания в дюймах, функцией InverseLerp. Данный процент будет тем, насколько мы поворачиваем камеру
+				dragFractionY = Mathf.InverseLerp(0,screenSizeMin/dpi,dragInchesY); // Высчитываем процент перетягивания в дюймах, функцией InverseLerp. Данный процент будет тем, насколько мы поворачиваем камеру
 				
-				valueY = Mathf.Lerp(0,verticalSpeed,kaifY); // Результат перетягивания по Y в единицах Unity 3D на данный момент
+				valueY = Mathf.Lerp(0,verticalSpeed,dragFractionY); // Результат перетягивания по Y в единицах Unity 3D на данный момент
 				
 				if(touchY<0)
 				{
