@@ -29,7 +29,7 @@ public class RoadPrefabLogic : MonoBehaviour
 			
 			objects[random].SetActive(true);
 			// Each variant needs a ModuleLogic component, or ml is null here.
-			ml = objects[random].GetComponent("ModuleLogic") as ModuleLogic;
+			ml = objects[random].GetComponent<ModuleLogic>();
 			ml.enable = true;
 			enable = false;
 		}		

@@ -39,7 +39,7 @@ public class RoadTriggerLogic : MonoBehaviour
 			// The segment is placed moveDistance past prevRoad on z, with x and y reset to 0.
 			nextRoad.transform.position = new Vector3(0, 0, prevRoad.transform.position.z + moveDistance);
 			nextRoadTrigger.SetActive(true);
-			rpl = nextRoad.GetComponent("RoadPrefabLogic") as RoadPrefabLogic;
+			rpl = nextRoad.GetComponent<RoadPrefabLogic>();
 			rpl.enable = true;
 			nextRoadStopLine.SetActive(false);
 			currentRoadStopLine.SetActive(true);

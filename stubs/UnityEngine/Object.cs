@@ -116,11 +116,6 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		public Component GetComponent(string type)
-		{
-			return components.FirstOrDefault(c => c.GetType().Name == type);
-		}
-
 		/// <summary>
 		/// Calls the method of that name, private ones too, on each component of this object.
 		/// </summary>
