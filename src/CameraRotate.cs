@@ -25,19 +25,17 @@ public class CameraRotate : MonoBehaviour {
 		if(dynamicStick!=null)
 		{
 			
-			Vector3 dir = new Vector3(dynamicStick._JoyOffset.x*speed,0,dynamicStick._JoyOffset.y*speed);
-			
 			vector = new Vector3(dynamicStick._JoyOffset.x*speed,0,dynamicStick._JoyOffset.y*speed);
 			
 			// Moves by the stick offset times speed each frame.
-			thisTrans.position += dir;
+			thisTrans.position += vector;
 			
 			
 			// The threshold keeps the current heading when the stick is idle, because LookRotation
 			// needs a non-zero direction.
-			if(dir.sqrMagnitude>0.0001)
+			if(vector.sqrMagnitude>0.0001)
 			{
-				Quaternion rot = Quaternion.LookRotation(dir);
+				Quaternion rot = Quaternion.LookRotation(vector);
 				thisTrans.rotation = Quaternion.Slerp(thisTrans.rotation, rot, 11 * Time.deltaTime);
 			}
 			
